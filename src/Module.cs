@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Security;
 
 /// <summary>
@@ -10,18 +11,21 @@ unsafe class Module
     /// <summary>
     /// Returns nonzero when a key press is waiting in the console input buffer.
     /// </summary>
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("msvcrt")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int _kbhit();
 
     /// <summary>
     /// Blocks until a key is read, without echo; extended keys arrive as two reads.
     /// </summary>
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("msvcrt")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int _getch();
 
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int GetConsoleCursorInfo(void* hConsoleOutput, _CONSOLE_CURSOR_INFO* lpConsoleCursorInfo);
 
@@ -29,35 +33,43 @@ unsafe class Module
     /// The handle returned here is the kind of value SetConsoleTextAttribute expects as its first
     /// argument.
     /// </summary>
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* GetStdHandle(uint nStdHandle);
 
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int SetConsoleCursorPosition(void* hConsoleOutput, _COORD dwCursorPosition);
 
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int FillConsoleOutputAttribute(void* hConsoleOutput, ushort wAttribute, uint nLength, _COORD dwWriteCoord, uint* lpNumberOfAttrsWritten);
 
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int FillConsoleOutputCharacterA(void* hConsoleOutput, sbyte cCharacter, uint nLength, _COORD dwWriteCoord, uint* lpNumberOfAttrsWritten);
 
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int GetConsoleScreenBufferInfo(void* hConsoleOutput, _CONSOLE_SCREEN_BUFFER_INFO* lpConsoleScreenBufferInfo);
 
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int SetConsoleCursorInfo(void* hConsoleOutput, _CONSOLE_CURSOR_INFO* lpConsoleCursorInfo);
 
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint GetConsoleTitleA(sbyte* lpConsoleTitle, uint nSize);
 
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int SetConsoleTitleA(sbyte* lpConsoleTitle);
 
@@ -65,21 +77,63 @@ unsafe class Module
     /// Must be called right after the failing call, since later native calls may overwrite the
     /// code.
     /// </summary>
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint GetLastError();
 
     /// <summary>
     /// Attribute low nibble is foreground, next nibble background.
     /// </summary>
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int SetConsoleTextAttribute(void* hConsoleOutput, ushort wAttributes);
 
     /// <summary>
     /// Suspends the calling thread for the given milliseconds.
     /// </summary>
-    [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("kernel32")]
+    [MethodImplAttribute(MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint dwMiliseconds);
+}
+
+
+/// <summary>
+/// A character cell on the console screen: X is the column, Y the row, both 0-based.
+/// </summary>
+struct _COORD
+{
+    public short X;
+    public short Y;
+}
+
+
+struct _SMALL_RECT
+{
+    public short Left;
+    public short Top;
+    public short Right;
+    public short Bottom;
+}
+
+
+/// <summary>
+/// Filled by GetConsoleScreenBufferInfo; the fields keep the Windows console API's order and sizes.
+/// </summary>
+struct _CONSOLE_SCREEN_BUFFER_INFO
+{
+    public _COORD dwSize;
+    public _COORD dwCursorPosition;
+    public ushort wAttributes;
+    public _SMALL_RECT srWindow;
+    public _COORD dwMaximumWindowSize;
+}
+
+
+struct _CONSOLE_CURSOR_INFO
+{
+    public uint dwSize;
+    public int bVisible;
 }
