@@ -2,7 +2,7 @@ namespace ConsoleLibrary
 {
     public unsafe class Display
     {
-        private static void* m_hStdout;
+        private static void* m_hStdout = Module.GetStdHandle(unchecked((uint)-11)); // STD_OUTPUT_HANDLE
         private static int m_nTextAttribute;
         private static int m_cci_dwSize;
         private static int m_nLastError;
