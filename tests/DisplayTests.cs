@@ -18,5 +18,16 @@ namespace ConsoleLibrary.Tests
             Display.SetBackColor(Color.Green);
             Assert.Equal("\x1b[31;42m", output.Read());
         }
+
+
+        [Fact]
+        public unsafe void GetCursorPositionFailsWhenOutputIsNoTerminal()
+        {
+            int x, y;
+            using var output = new StandardStream(1);
+
+            Assert.Equal(6, Display.GetCursorPosition(&x, &y));
+            Assert.Equal(6, Display.GetLastError());
+        }
     }
 }

@@ -21,8 +21,14 @@ namespace ConsoleLibrary
 
         public static int GetCursorPosition(int* x, int* y)
         {
-            *x = 1;
-            *y = 2;
+            _CONSOLE_SCREEN_BUFFER_INFO info;
+
+            if (Module.GetConsoleScreenBufferInfo(m_hStdout, &info) == 0)
+            {
+                return GetLastError();
+            }
+            *x = info.dwCursorPosition.X;
+            *y = info.dwCursorPosition.Y;
 
             return 0;
         }
