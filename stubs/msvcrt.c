@@ -65,6 +65,7 @@ static void fill(void)
     static const unsigned char tilde[] = { 0, 0x47, 0x52, 0x53, 0x4F, 0x49, 0x51, 0x47, 0x4F, 0, 0,
         0x3B, 0x3C, 0x3D, 0x3E, 0x3F, 0, 0x40, 0x41, 0x42, 0x43, 0x44, 0, 0x85, 0x86 };
     char seq[8] = "";
+    const char *arrow;
     int b = next_byte(), c, n = 0, final, number, lead = 224, code = 0, i;
 
     m_count = m_next = 0;
@@ -86,10 +87,11 @@ static void fill(void)
         }
     }
     final = n ? seq[n - 1] : 0;
+    arrow = final ? strchr(finals, final) : NULL;
     number = atoi(seq);
-    if (final && strchr(finals, final))
+    if (arrow)
     {
-        code = arrows[strchr(finals, final) - finals];
+        code = arrows[arrow - finals];
     }
     else if (c == 'O' && final >= 'P' && final <= 'S')
     {
