@@ -28,7 +28,7 @@ namespace ConsoleLibrary
         /// </summary>
         public static int GetKey()
         {
-            int key = -1;
+            int key = (int)KeyCode.KeyNone;
 
             if (KbHit() != 0)
             {
